@@ -7,7 +7,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine.Networking
 {
-    public class UnityWebRequest
+    public class UnityWebRequest : IDisposable
     {
         private static readonly HttpClient client = new HttpClient();
         private readonly string url;
@@ -22,6 +22,9 @@ namespace UnityEngine.Networking
         public string error { get; private set; }
         public bool isNetworkError { get; private set; }
         public bool isHttpError => responseCode >= 400;
+
+        // As in Unity, a disposed request lets go of its download handler.
+        public void Dispose() => downloadHandler = null;
 
         public AsyncOperation SendWebRequest() => new AsyncOperation { task = Task.Run(Send) };
 

@@ -72,7 +72,7 @@ namespace DorraRo.HotFix.UI
         /// </summary>
         public IEnumerator FnDownLoadPicture(string url, string savepath)
         {
-            UnityWebRequest wr = new UnityWebRequest(url);
+            using UnityWebRequest wr = new UnityWebRequest(url);
             // Passing true keeps the downloaded texture readable from script.
             DownloadHandlerTexture texD1 = new DownloadHandlerTexture(true);
             wr.downloadHandler = texD1;
