@@ -67,6 +67,6 @@ namespace UnityEngine.Networking
 
         // Width and height come from the PNG's IHDR header.
         public Texture2D texture => new Texture2D(BinaryPrimitives.ReadInt32BigEndian(data.AsSpan(16)),
-            BinaryPrimitives.ReadInt32BigEndian(data.AsSpan(20))) { png = data };
+            BinaryPrimitives.ReadInt32BigEndian(data.AsSpan(20)));
     }
 }

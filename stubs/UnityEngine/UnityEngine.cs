@@ -163,8 +163,6 @@ namespace UnityEngine
 
     public class Texture2D : Object
     {
-        internal byte[] png;
-
         public Texture2D(int width, int height)
         {
             this.width = width;
@@ -173,8 +171,6 @@ namespace UnityEngine
 
         public int width { get; }
         public int height { get; }
-
-        public byte[] EncodeToPNG() => png;
     }
 
     public class Sprite : Object

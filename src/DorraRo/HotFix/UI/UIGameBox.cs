@@ -56,7 +56,7 @@ namespace DorraRo.HotFix.UI
             // indexing throws. Extra parts are ignored.
             name = tmpInfo[0]; 
             icon = tmpInfo[1];
-            url = (tmpInfo[2]);
+            url = tmpInfo[2];
 
             text_name.text = name;
 
@@ -78,17 +78,13 @@ namespace DorraRo.HotFix.UI
             wr.downloadHandler = texD1;
             yield return wr.SendWebRequest();
 
-            int width = 1024;
-            int high = 1024;
             if (wr.isHttpError || wr.isNetworkError)
             {
                 MyDebug.Log("下载游戏盒子推广APP图标错误" + wr.error);
             }
             else
             {
-                Texture2D tex = new Texture2D(width, high);
-                tex = texD1.texture;
-                byte[] bytes = tex.EncodeToPNG();
+                Texture2D tex = texD1.texture;
                 // The sprite covers the whole downloaded texture, whatever its size, with the
                 // pivot at the centre.
                 Sprite mySprite = Sprite.Create(tex, new Rect(0, 0, tex.width, tex.height), new Vector2(0.5f, 0.5f));
