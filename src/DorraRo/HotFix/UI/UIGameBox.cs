@@ -112,7 +112,7 @@ namespace DorraRo.HotFix.UI
         private UIDefaultPanel uiDefaultPanel;
 
         // rt 相关
-        private RectTransform tr_panle;
+        private RectTransform tr_panel;
         // 角落盒子展开收缩
         private bool b_isArrow;
         
@@ -147,7 +147,7 @@ namespace DorraRo.HotFix.UI
             text_tips = uiDefaultPanel.GetBind("Text_tips").GetComponent<Text>();
             btn_arrow = uiDefaultPanel.GetBind("Btn_arrow").GetComponent<Image>();
             obj_btnGame = uiDefaultPanel.GetBind("obj_game").gameObject;
-            tr_panle = uiDefaultPanel.GetBind("Plane").GetComponent<RectTransform>();
+            tr_panel = uiDefaultPanel.GetBind("Plane").GetComponent<RectTransform>();
             rectTr_Content = uiDefaultPanel.GetBind("Content").GetComponent<RectTransform>();
             rectTr_beginPos = uiDefaultPanel.GetBind("tr_beginpos").GetComponent<RectTransform>();
             rectTr_endPos = uiDefaultPanel.GetBind("tr_endpos").GetComponent<RectTransform>();
@@ -174,7 +174,7 @@ namespace DorraRo.HotFix.UI
             // 收缩的位置
             btn_arrow.rectTransform.anchoredPosition = rectTr_beginPos.anchoredPosition;
             // Starts collapsed, which matches b_isArrow being false.
-            tr_panle.anchoredPosition = rectTr_inPos.anchoredPosition;
+            tr_panel.anchoredPosition = rectTr_inPos.anchoredPosition;
         }
 
         // 创建一串开屏推送的APP
@@ -210,12 +210,12 @@ namespace DorraRo.HotFix.UI
                 // 180, in FnGoOutOver.
                 btn_arrow.gameObject.SetActive(false);
                 // Both directions take 0.3 s at constant speed.
-                tr_panle.DOAnchorPos(rectTr_outPos.anchoredPosition, 0.3f).SetEase(Ease.Linear).OnComplete(FnGoOutOver);
+                tr_panel.DOAnchorPos(rectTr_outPos.anchoredPosition, 0.3f).SetEase(Ease.Linear).OnComplete(FnGoOutOver);
             }
             else
             {
                 btn_arrow.gameObject.SetActive(true);
-                tr_panle.DOAnchorPos(rectTr_inPos.anchoredPosition, 0.3f).SetEase(Ease.Linear).OnComplete(FnGoInOver);
+                tr_panel.DOAnchorPos(rectTr_inPos.anchoredPosition, 0.3f).SetEase(Ease.Linear).OnComplete(FnGoInOver);
             }
         }
 
