@@ -114,7 +114,7 @@ namespace DorraRo.HotFix.UI
         // rt 相关
         private RectTransform tr_panel;
         // 角落盒子展开收缩
-        private bool b_isArrow;
+        private bool b_isOut;
         
         // appInfo集合   name / iconurl / url
         private List<ItemIcon> List_AppInfo;
@@ -173,7 +173,7 @@ namespace DorraRo.HotFix.UI
             
             // 收缩的位置
             btn_arrow.rectTransform.anchoredPosition = rectTr_beginPos.anchoredPosition;
-            // Starts collapsed, which matches b_isArrow being false.
+            // Starts collapsed, which matches b_isOut being false.
             tr_panel.anchoredPosition = rectTr_inPos.anchoredPosition;
         }
 
@@ -203,8 +203,8 @@ namespace DorraRo.HotFix.UI
         private void FnClickArrow(GameObject obj)
         {
             // True means the panel is slid out.
-            b_isArrow = !b_isArrow;
-            if (b_isArrow)
+            b_isOut = !b_isOut;
+            if (b_isOut)
             {
                 // The arrow hides while sliding out and comes back at the end position, rotated
                 // 180, in FnGoOutOver.
