@@ -169,7 +169,7 @@ namespace DorraRo.HotFix.UI
             // obj_btnGame is only a template, so it stays hidden. ItemIcon activates each clone.
             obj_btnGame.SetActive(false);
 
-            FnCreatAppInfo();
+            FnCreateAppInfo();
             
             // 收缩的位置
             btn_arrow.rectTransform.anchoredPosition = rectTr_beginPos.anchoredPosition;
@@ -178,7 +178,7 @@ namespace DorraRo.HotFix.UI
         }
 
         // 创建一串开屏推送的APP
-        private void FnCreatAppInfo()
+        private void FnCreateAppInfo()
         {
             // The list is kept, so a second call would append duplicate entries.
             if (List_AppInfo == null)
